@@ -1,0 +1,7 @@
+using System;
+using GooglePlayGames.BasicApi;
+
+namespace GooglePlayGames
+{
+    internal delegate void ReportProgress(string id, double progress, Action<bool> callback);
+}
