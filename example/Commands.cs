@@ -100,7 +100,7 @@ public static class Commands
             Console.WriteLine("no contact with " + what);
     }
 
-    static string Show(float value)
+    static string Number(float value)
     {
         return value.ToString("0.##", CultureInfo.InvariantCulture);
     }
@@ -117,11 +117,11 @@ public static class Commands
         var player = Named("Player");
         if (player != null)
             Console.WriteLine("character " + ActiveChild("Player")?.name + ", planet " + ActiveChild("Planets")?.name
-                + ", sound " + Named("Sound").GetComponent<Image>().sprite?.name + " at volume " + Show(AudioListener.volume)
-                + ", player " + (player.activeSelf ? "" : "hidden, ") + "rotation " + Show(player.transform.rotation.eulerAngles.z));
+                + ", sound " + Named("Sound").GetComponent<Image>().sprite?.name + " at volume " + Number(AudioListener.volume)
+                + ", player " + (player.activeSelf ? "" : "hidden, ") + "rotation " + Number(player.transform.rotation.eulerAngles.z));
         var hurdle = CurrentHurdle();
-        Console.WriteLine(hurdle == null ? "hurdle none" : "hurdle scale " + Show(hurdle.transform.localScale.x)
-            + " alpha " + Show(hurdle.GetComponent<SpriteRenderer>().color.a));
+        Console.WriteLine(hurdle == null ? "hurdle none" : "hurdle scale " + Number(hurdle.transform.localScale.x)
+            + " alpha " + Number(hurdle.GetComponent<SpriteRenderer>().color.a));
         Console.WriteLine("gem " + (Active("Gem")?.transform.position.ToString() ?? "none"));
         Console.WriteLine("saved: " + (File.Exists(PlayerPrefs.File) ? string.Join(" ", File.ReadAllLines(PlayerPrefs.File)) : ""));
     }

@@ -51,7 +51,7 @@ namespace UnityEngine
             return roots.ToList().SelectMany(r => Tree(r.transform)).Select(t => t.gameObject);
         }
 
-        static IEnumerable<Transform> Tree(Transform t)
+        internal static IEnumerable<Transform> Tree(Transform t)
         {
             yield return t;
             foreach (var c in t.children.ToList())

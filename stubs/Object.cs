@@ -41,7 +41,7 @@ namespace UnityEngine
                 return;
             }
             var go = (GameObject)obj;
-            foreach (var t in go.GetComponentsInTree())
+            foreach (var t in Engine.Tree(go.transform))
             {
                 t.gameObject.destroyed = true;
                 foreach (var k in t.gameObject.components)
@@ -134,11 +134,6 @@ namespace UnityEngine
         internal IEnumerable<MonoBehaviour> Behaviours()
         {
             return components.OfType<MonoBehaviour>().ToList();
-        }
-
-        internal IEnumerable<Transform> GetComponentsInTree()
-        {
-            return new[] { transform }.Concat(transform.children.SelectMany(c => c.gameObject.GetComponentsInTree()));
         }
 
         public void SendMessage(string methodName, object value = null)

@@ -105,14 +105,13 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
 
         public bool isPlaying { get; private set; }
 
         public void Play()
         {
             isPlaying = true;
-            Sound(clip, volume);
+            Sound(clip, 1f);
         }
 
         public void Stop()
@@ -149,7 +148,6 @@ namespace UnityEngine
 
     public class SpriteRenderer : Behaviour
     {
-        public Sprite sprite;
         public Color color = Color.white;
     }
 
