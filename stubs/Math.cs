@@ -85,9 +85,7 @@ namespace UnityEngine
 
         static float Degrees(double radians)
         {
-            double d = radians * 180.0 / Math.PI;
-            d = Math.Round(d, 4) % 360.0;
-            return (float)(d < 0 ? d + 360.0 : d);
+            return (float)((Math.Round(radians * 180.0 / Math.PI, 4) % 360.0 + 360.0) % 360.0);
         }
 
         public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
