@@ -92,6 +92,8 @@ public static class Scenes
         movement.gc = gc;
         movement.speed = 180f;
         movement.footParticles = Obj("FootParticles", null, true, typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+        // The characters stand at local zero, the spot that playerPopAnimation puts them back on;
+        // the Player turns them round the planet.
         for (int i = 0; i < Characters; i++)
         {
             var character = Obj("Character" + i, gc.player.transform, false, typeof(SpriteRenderer), typeof(Animator), typeof(BoxCollider2D), typeof(PlayerCollisionController));
