@@ -120,7 +120,7 @@ namespace UnityEngine
         internal static void Activate(GameObject go)
         {
             if (building) return;
-            foreach (var b in go.Behaviours().ToList())
+            foreach (var b in go.Behaviours())
                 Activate(b);
             foreach (var c in go.transform.children.ToList())
                 if (c.gameObject.activeSelf) Activate(c.gameObject);
@@ -141,7 +141,7 @@ namespace UnityEngine
         internal static void Send(GameObject go, string method, object arg, bool requireReceiver)
         {
             bool received = false;
-            foreach (var b in go.Behaviours().ToList())
+            foreach (var b in go.Behaviours())
                 received |= Call(b, method, arg);
             if (!received && requireReceiver)
                 Debug.LogError("SendMessage " + method + " has no receiver on " + go.name);

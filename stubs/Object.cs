@@ -20,27 +20,19 @@ namespace UnityEngine
         }
 
         /// <summary>Copies the object with its components and children, active and in the scene.</summary>
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            var source = original as GameObject ?? ((Component)(Object)original).gameObject;
-            var copy = GameObject.Clone(source, null);
-            copy.name = source.name + "(Clone)";
+            var copy = GameObject.Clone(original, null);
+            copy.name = original.name + "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.activeSelf = true;
             Engine.Activate(copy);
-            return original is GameObject ? copy as T : copy.GetComponent(original.GetType()) as T;
+            return copy;
         }
 
-        public static void Destroy(Object obj)
+        public static void Destroy(GameObject go)
         {
-            if (obj is Component c)
-            {
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
-                return;
-            }
-            var go = (GameObject)obj;
             foreach (var t in Engine.Tree(go.transform))
             {
                 t.gameObject.destroyed = true;
@@ -177,7 +169,7 @@ namespace UnityEngine
 
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        public string tag { get { return gameObject.tag; } }
 
         public T GetComponent<T>()
         {
@@ -187,11 +179,6 @@ namespace UnityEngine
         public T[] GetComponents<T>()
         {
             return gameObject.GetComponents<T>();
-        }
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            gameObject.SendMessage(methodName, value);
         }
 
         internal virtual Component CloneFor(GameObject owner)
