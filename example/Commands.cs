@@ -67,7 +67,7 @@ public static class Commands
         return Engine.Objects().FirstOrDefault(g => g.name == name);
     }
 
-    static GameObject Active(string tag)
+    public static GameObject Active(string tag)
     {
         return Engine.Objects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
     }

@@ -77,6 +77,6 @@ static class Play
 
     public static GameObject ShownGem()
     {
-        return Engine.Objects().FirstOrDefault(g => g.activeInHierarchy && g.tag == "Gem");
+        return Commands.Active("Gem");
     }
 }
