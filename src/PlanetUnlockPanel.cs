@@ -6,7 +6,7 @@ public class PlanetUnlockPanel : MonoBehaviour {
 	void OnEnable () {
 		SoundsEffect.Instance.PlayCoinCollectSound ();
 		LeanTween.scale (this.gameObject, new Vector3 (1, 1, 1), 0.3f);
-		GameObject.Find ("Canvas/PlanetUnlock/Pupup/" + Globals.LastUnlockContent).SetActive (true);
+		transform.Find ("Pupup/" + Globals.LastUnlockContent).gameObject.SetActive (true);
 	}
 
 	public void CloseUnlockPanel(){

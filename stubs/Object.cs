@@ -133,16 +133,14 @@ namespace UnityEngine
             Engine.Send(this, methodName, value, true);
         }
 
-        /// <summary>"A/B/C": the active root A, then children by name, active or not; a lone name: any active object.</summary>
+        /// <summary>"A/B/C": the active root A, then its children by name; a lone name: any object. Active objects only.</summary>
         public static GameObject Find(string name)
         {
-            var parts = name.Split('/');
+            var parts = name.Split('/', 2);
             if (parts.Length == 1)
                 return Engine.Objects().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
-            var t = Engine.roots.FirstOrDefault(g => g.activeInHierarchy && g.name == parts[0])?.transform;
-            foreach (var part in parts.Skip(1))
-                t = t?.children.FirstOrDefault(c => c.gameObject.name == part);
-            return t?.gameObject;
+            var found = Engine.roots.FirstOrDefault(g => g.activeInHierarchy && g.name == parts[0])?.transform.Find(parts[1]);
+            return found != null && found.gameObject.activeInHierarchy ? found.gameObject : null;
         }
 
         internal static GameObject Clone(GameObject source, Transform parent)
@@ -253,6 +251,15 @@ namespace UnityEngine
         }
 
         public int childCount { get { return children.Count; } }
+
+        /// <summary>The child on the path "B/C", active or not.</summary>
+        public Transform Find(string path)
+        {
+            var t = this;
+            foreach (var part in path.Split('/'))
+                t = t?.children.FirstOrDefault(c => c.gameObject.name == part);
+            return t;
+        }
 
         public Transform GetChild(int index)
         {

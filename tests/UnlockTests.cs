@@ -5,7 +5,7 @@ public class UnlockTests
 {
     static bool Unlocked(string content)
     {
-        return GameObject.Find("Canvas/PlanetUnlock/Pupup/" + content).activeSelf;
+        return Play.Get("Pupup").transform.Find(content).gameObject.activeSelf;
     }
 
     [Fact]
