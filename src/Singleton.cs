@@ -24,9 +24,11 @@ public class Singleton<T> : MonoBehaviour where T : Singleton<T>{
 						return _mInstance;
 					}
 					Debug.LogError("You have more than one " + typeof(T).Name + " in the scene. You only need 1, it's a singleton!");
+					_mInstance = managers[0];
 					foreach(T manager in managers)
 					{
-						Destroy (manager.gameObject);
+						if (manager != _mInstance)
+							Destroy (manager.gameObject);
 					}
 				}
 
