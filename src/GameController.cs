@@ -385,7 +385,7 @@ public class GameController : MonoBehaviour
         SoundsEffect.Instance.PlayButtonTapEffect();
         mainMenu.SetActive(false);
         planetSelector.transform.localScale = Vector3.zero;
-        planetSelector.gameObject.SetActive(true);
+        planetSelector.SetActive(true);
         LeanTween.scale(planetSelector, Vector3.one, 0.6f).setEase(LeanTweenType.easeInBack);
         player.SetActive(false);
         planetsParent.gameObject.SetActive(false);
@@ -404,7 +404,7 @@ public class GameController : MonoBehaviour
         SoundsEffect.Instance.PlayButtonTapEffect();
         mainMenu.SetActive(false);
         charactertSelector.transform.localScale = Vector3.zero;
-        charactertSelector.gameObject.SetActive(true);
+        charactertSelector.SetActive(true);
         LeanTween.scale(charactertSelector, Vector3.one, 0.6f).setEase(LeanTweenType.easeInBack);
         player.SetActive(false);
         planetsParent.gameObject.SetActive(false);
@@ -468,7 +468,6 @@ public class GameController : MonoBehaviour
         mainMenu.SetActive(false);
         player.SetActive(false);
         planetsParent.gameObject.SetActive(false);
-        ExitPopup.transform.localScale = Vector3.zero;
         ExitPopup.transform.localScale = Vector3.zero;
         LeanTween.scale(ExitPopup, Vector3.one, 0.4f).setEase(LeanTweenType.easeInBack);
         ExitPopup.SetActive(true);

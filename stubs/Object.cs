@@ -62,8 +62,6 @@ namespace UnityEngine
 
         public Transform transform { get; private set; }
 
-        public GameObject gameObject { get { return this; } }
-
         public bool activeSelf { get; internal set; } = true;
 
         public bool activeInHierarchy
